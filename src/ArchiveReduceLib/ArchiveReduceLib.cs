@@ -54,7 +54,14 @@ namespace ArchiveReduceLib
                         startInfo.CreateNoWindow = true;
                         processReduct.StartInfo = startInfo;
                         processReduct.Start();
+                        processReduct.StandardOutput.ReadToEnd();
+                        processReduct.WaitForExit();
+                        int exitCode = processReduct.ExitCode;
                         processReduct.Dispose();
+                        if (exitCode != 0)
+                        {
+                            throw new Exception("ArchiveReduceExe exit code " + exitCode);
+                        }
                     }
                     workObj.lstArchivedFilePath.Add(tgt);
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using CommonLib;
 using CommonLib.Units;
 using Xunit;
@@ -16,30 +15,17 @@ namespace ArchiveReduceLib.Tests
             Directory.SetCurrentDirectory(dir);
             File.Copy(Path.Combine(AppContext.BaseDirectory, "ArchiveReduceExe.sh"), "Bin\\Service\\ArchiveReduceExe.exe");
             Directory.CreateDirectory(Path.Combine(dir, "rec", "cam1"));
+            string src = Path.Combine(dir, "rec", "cam1", "a.dat");
+            File.WriteAllText(src, "frames");
             RequestFileListObj workObj = new RequestFileListObj();
-            foreach (string name in new string[] { "a.dat", "b.dat" })
-            {
-                string src = Path.Combine(dir, "rec", "cam1", name);
-                File.WriteAllText(src, "frames of " + name);
-                workObj.lstRecFilePath.Add(src);
-            }
+            workObj.lstRecFilePath.Add(src);
+            workObj.lstRecFilePath.Add(src + ".missing");
             workObj.lstRecFilePath.Add("");
 
             RequestFileListObj result = ArchiveReduceLib.ArchivngReduce(workObj, DRIVE_INDEX.DRIVE_D);
 
-            Assert.Equal(3, result.lstArchivedFilePath.Count);
-            for (int i = 0; i < 2; i++)
-            {
-                string src = workObj.lstRecFilePath[i];
-                string tgt = dir + "/D:" + src.Replace('/', '\\');
-                Assert.Equal(tgt, result.lstArchivedFilePath[i]);
-                for (int n = 0; n < 50 && !(File.Exists(tgt) && File.ReadAllText(tgt) == File.ReadAllText(src)); n++)
-                {
-                    Thread.Sleep(100);
-                }
-                Assert.Equal(File.ReadAllText(src), File.ReadAllText(tgt));
-            }
-            Assert.Equal("", result.lstArchivedFilePath[2]);
+            Assert.Equal(new string[] { dir + "/D:" + src.Replace('/', '\\'), "", "" }, result.lstArchivedFilePath);
+            Assert.Equal("frames", File.ReadAllText(result.lstArchivedFilePath[0]));
         }
     }
 }
