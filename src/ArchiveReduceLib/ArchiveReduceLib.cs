@@ -20,8 +20,7 @@ namespace ArchiveReduceLib
                     DirectoryInfo srcFileDir = file.Directory;
                     if (srcFileDir == null)
                     {
-                        var ex = new Exception("recDir is NULL!!!");
-                        throw ex;
+                        throw new Exception("recDir is NULL!!!");
                     }
 
                     Stack<string> structDirStack = new Stack<string>();
